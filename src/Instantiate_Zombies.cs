@@ -22,9 +22,9 @@ public GameObject[] Zombies_Random_Position;
 		Invoke ("ZombiesComing", Instantiate_Time);
 		int Count = GameObject.FindGameObjectsWithTag ("Enemy").Length;
 		if (Count < 6) {
-			// The integer overload excludes the upper bound, so Zom is 0 to 9. A roll of 0 spawns
-			// nothing this tick, so about one tick in ten is empty.
-			int Zom = Random.Range (0, 10);
+			// The integer overload excludes the upper bound, so Zom is 0 to 10. A roll of 0 spawns
+			// nothing this tick, so about one tick in eleven is empty.
+			int Zom = Random.Range (0, 11);
 			if (Zom == 1) {
 				// Each roll pairs a prefab with the spawn point at the same index, so both arrays
 				// need matching order and enough entries.
