@@ -82,7 +82,6 @@ public static class Program {
 		menu.Credits = Make ("Credits", false);
 		menu.PlayMenu.AddComponent<Animator> ();
 		menu.StroyMode.AddComponent<Animator> ();
-		menu.Store.AddComponent<Animator> ();
 		menu.TopBarButtons = Make ("TopBarButton", 6, false);
 		menu.HandAndArrows = Make ("HandAndArrow", 4, true);
 		menu.BannerView = Make ("BannerView", 5, false);

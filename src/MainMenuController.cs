@@ -122,8 +122,8 @@ public class MainMenuController : MonoBehaviour {
 	}
 	public void StoreBtn(){
 		Instantiate (SoundClick,transform.position,Quaternion.identity);
-		Store.GetComponent<Animator> ().SetBool ("Fwd", false);
-		Store.GetComponent<Animator> ().SetBool ("Inv", true);
+		PlayMenu.GetComponent<Animator> ().SetBool ("Fwd", false);
+		PlayMenu.GetComponent<Animator> ().SetBool ("Inv", true);
 		Invoke ("StoreFunc", 0.5f);
 	}
 	public void OptionBtn (){

@@ -50,6 +50,9 @@ public class Tests {
 			Program.Act (words [1]);
 			Assert.Equal (new [] { words [2] }, panels.Where (p => p.activeSelf).Select (p => p.name));
 		}
+		// The store button plays the reverse animation of the panel being left, not of the hidden store.
+		Program.Main ("StoreBtn");
+		Assert.True (Program.Find ("PlayMenu").GetComponent<Animator> ().GetBool ("Inv"));
 	}
 
 	[Fact]
