@@ -52,7 +52,7 @@ public class Tests {
 		}
 		// The store button plays the reverse animation of the panel being left, not of the hidden store.
 		Program.Main ("StoreBtn");
-		Assert.True (Program.Find ("PlayMenu").GetComponent<Animator> ().GetBool ("Inv"));
+		Assert.True (Script<Animator> ("PlayMenu").GetBool ("Inv"));
 	}
 
 	[Fact]
