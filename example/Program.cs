@@ -1,4 +1,4 @@
-// The start: does the engine's part and no more. It builds the scenes that the scripts name, "0"
+// The example does the engine's part and no more: it builds the scenes that the scripts name, "0"
 // (the main menu) and "1" (the level), from the real classes, and runs them.
 using System;
 using System.Globalization;
